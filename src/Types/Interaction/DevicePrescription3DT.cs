@@ -5,7 +5,6 @@ using System.Runtime.Serialization;
 using System.Collections.Generic;
 using Encore.DataContainers.Prescription;
 using System.Security.Permissions;
-using Encore.EDI.DataContainers.Security;
 
 namespace Encore.EDI.DataContainers.Types.Interaction
 {

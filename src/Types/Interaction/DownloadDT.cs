@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Encore.CoreExceptions;
-using Encore.DAL.Serialization;
+using Encore.DataAccessLayer.Serialization;
 using Encore.DataContainers;
 
 using Zentevik.Obtedex.TherapyDataContainers;

@@ -8,7 +8,6 @@ using Encore.EDI.DataContainers.Base;
 using Encore.EDI.DataContainers.Types.DeviceData;
 using Encore.EDI.DataContainers.Types.Interaction;
 using Encore.EDI.DataContainers.Types.Reminder;
-using Zentevik.Obtedex.TherapyDataContainers.TherapyData;
 
 namespace Encore.EDI.DataContainers.Types.People
 { 

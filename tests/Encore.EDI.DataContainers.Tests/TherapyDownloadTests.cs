@@ -1,0 +1,64 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using Encore.CoreExceptions;
+using Encore.EDI.DataContainers.Types.Interaction;
+using Xunit;
+using Zentevik.Obtedex.TherapyDataContainers.PTD.Periodic;
+using Zentevik.Obtedex.TherapyDataContainers.Serialization;
+
+namespace Encore.EDI.DataContainers.Tests
+{
+    public class TherapyDownloadTests
+    {
+        private static DownloadDT Download()
+        {
+            return new DownloadDT
+            {
+                DeviceSerial = "P1234",
+                Channels = new Dictionary<uint, List<Channel>>
+                {
+                    { 7, new List<Channel> { new Channel(), new Channel() } },
+                    { 9, new List<Channel> { new Channel() } }
+                }
+            };
+        }
+
+        [Fact]
+        public void ChannelsComeBackGroupedBySession()
+        {
+            var downloads = new TherapyDownloadsDT { Downloads = new List<DownloadDT> { Download() } };
+
+            DownloadDT read = Serial.RoundTrip(downloads).Downloads[0];
+
+            Assert.Equal("P1234", read.DeviceSerial);
+            Assert.Equal(2, read.Channels[7].Count);
+            Assert.Single(read.Channels[9]);
+        }
+
+        [Fact]
+        public void MinorZeroStoresOneChannelListPerSession()
+        {
+            byte[] list;
+            using (var stream = new MemoryStream())
+            {
+                new BinaryFormatter().Serialize(stream, new List<Channel> { new Channel(), new Channel() });
+                list = stream.ToArray();
+            }
+            var info = Serial.Layout(new DownloadDT(), "DownloadVersionMinor", 0, "WaveFormCount", 1,
+                "WFVersion0", 1, "WFSerializedType0", (int)StoredTherapyDataTypes.ChannelList,
+                "WFAppSessionID0", 7u, "WaveFormData0", list);
+
+            Assert.Equal(2, Serial.Read<DownloadDT>(info).Channels[7].Count);
+        }
+
+        [Fact]
+        public void UnreadableWaveFormIsRejected()
+        {
+            var info = Serial.Layout(Download(), "WaveFormData0", new byte[] { 1, 2, 3 });
+
+            var e = Assert.Throws<EncoreException>(() => Serial.Read<DownloadDT>(info));
+            Assert.StartsWith("Unable to De-serialize wave form", e.Message);
+        }
+    }
+}
