@@ -54,7 +54,7 @@ namespace Encore.EDI.DataContainers.Tests
         {
             try
             {
-                return (T)Activator.CreateInstance(typeof(T), BindingFlags.Instance | BindingFlags.NonPublic,
+                return (T)Activator.CreateInstance(typeof(T), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
                     null, new object[] { info, new StreamingContext() }, null);
             }
             catch (TargetInvocationException e)

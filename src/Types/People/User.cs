@@ -73,6 +73,7 @@ namespace Encore.EDI.DataContainers.Types.People
 
 			switch (schemaMajor)
 			{
+				case 1:
 				case 2:
 					this.FirstName = info.GetString("firstName");
 					this.LastName = info.GetString("lastName");
@@ -82,6 +83,12 @@ namespace Encore.EDI.DataContainers.Types.People
 					this.OfficeGuid = (Guid)info.GetValue("officeGuid", typeof(Guid));
 					this.Active = info.GetBoolean("active");
 					this.LastUpdate = info.GetDateTime("lastUpdate");
+					// Major 1 has no role list and no externalID.
+					if (schemaMajor == 1)
+					{
+						this.ExternalID = string.Empty;
+						break;
+					}
 					this.UserRoles = (List<EncoreRoleType>)info.GetValue("userRoles", typeof(List<EncoreRoleType>));
 					// Minor 0 streams have no externalID key, so it defaults to empty, and a minor
 					// above 1 is rejected.
