@@ -130,9 +130,6 @@ namespace Encore.EDI.DataContainers.Types.DeviceData
                         this.CPAPCheckCapable = info.GetBoolean(AUTOCHECKCAPABLE);
                         this.AutoTrialCapable = info.GetBoolean(AUTOTRIALCAPABLE);
                         this.BiLevelTrialCapable = info.GetBoolean(BILVELTRIALCAPABLE);
-                        // Major 1 reads "gc" as well, so stored major 1 data must contain that key
-                        // or loading throws.
-                        this.GPAPCapable = info.GetBoolean(GPAPCAPABLE);
                     }
                     break;
                 // AutoModeCapable and SuperComplianceCapable exist only from major 2 onward. In a
