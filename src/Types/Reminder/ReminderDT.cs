@@ -161,11 +161,8 @@ namespace Encore.EDI.DataContainers.Types.Reminder
                     ReminderGUID = (Guid)info.GetValue("reminderGUID", typeof(Guid));
                     ReminderText = info.GetString("reminderText");
                     EntityId = info.GetString("entityId");
-                    // The writer adds Duration and Increment as Int32. Reading them as Int16
-                    // relies on the formatter converting the stored value, which fails for values
-                    // outside -32768 to 32767.
-                    Duration = info.GetInt16("duration");
-                    Increment = info.GetInt16("increment");
+                    Duration = info.GetInt32("duration");
+                    Increment = info.GetInt32("increment");
                     CreatedByGuid = (Guid)info.GetValue("createdByGuid", typeof(Guid));
                     Deleted = info.GetBoolean("deleted");
                     break;
