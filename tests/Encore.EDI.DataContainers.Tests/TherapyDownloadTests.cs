@@ -52,13 +52,39 @@ namespace Encore.EDI.DataContainers.Tests
             Assert.Equal(2, Serial.Read<DownloadDT>(info).Channels[7].Count);
         }
 
-        [Fact]
-        public void UnreadableWaveFormIsRejected()
+        [Theory]
+        [InlineData("WaveFormData0")]
+        [InlineData("WFSerializedType0")]
+        [InlineData("WFVersion0")]
+        public void UnreadableWaveFormIsRejected(string key)
         {
-            var info = Serial.Layout(Download(), "WaveFormData0", new byte[] { 1, 2, 3 });
+            object bad = key == "WaveFormData0" ? new byte[] { 1, 2, 3 } : (object)(int)StoredTherapyDataTypes.ChannelList;
+            var info = Serial.Layout(Download(), key, bad);
 
             var e = Assert.Throws<EncoreException>(() => Serial.Read<DownloadDT>(info));
             Assert.StartsWith("Unable to De-serialize wave form", e.Message);
+        }
+
+        [Fact]
+        public void DownloadWithoutChannelsReadsBackEmpty()
+        {
+            var downloads = new TherapyDownloadsDT { Downloads = new List<DownloadDT> { new DownloadDT() } };
+
+            Assert.Empty(Serial.RoundTrip(downloads).Downloads[0].Channels);
+        }
+
+        [Fact]
+        public void UnknownVersionsAreRejected()
+        {
+            Assert.Equal("Invalid Download Schema Version, 2.1", Assert.Throws<EncoreException>(() =>
+                Serial.Read<DownloadDT>(Serial.Layout(Download(), "DownloadVersionMajor", 2))).Message);
+            Assert.Equal("Invalid Download Schema Version, 1.2", Assert.Throws<EncoreException>(() =>
+                Serial.Read<DownloadDT>(Serial.Layout(Download(), "DownloadVersionMinor", 2))).Message);
+            Assert.Equal("Invalid Schema Version, 1.0", Assert.Throws<EncoreException>(() =>
+                Serial.Read<DownloadDT>(Serial.Layout(Download(), "schemaVersionMajor", 1,
+                    "interactionType", InteractionTypes.ComplianceTherapyDownload))).Message);
+            Assert.Equal("Invalid Schema Version, 2.0", Assert.Throws<EncoreException>(() =>
+                Serial.Read<TherapyDownloadsDT>(Serial.Layout(new TherapyDownloadsDT(), "schemaVersionMajor", 2))).Message);
         }
     }
 }
