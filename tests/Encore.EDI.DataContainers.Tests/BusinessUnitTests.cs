@@ -1,5 +1,4 @@
 using System;
-using Encore.CoreExceptions;
 using Encore.EDI.DataContainers.Types.BusinessUnits;
 using Encore.EDI.DataContainers.Types.Insurance;
 using Xunit;
@@ -75,20 +74,13 @@ namespace Encore.EDI.DataContainers.Tests
         [Fact]
         public void OfficesAndSleepLabsRejectUnknownVersions()
         {
-            Assert.Equal("Invalid Schema Version, 1.2", Assert.Throws<EncoreException>(() =>
-                Serial.Read<Office>(Serial.Layout(new Office(), "schemaVersionMinor", 2))).Message);
-            Assert.Equal("Invalid Schema Version, 2.1", Assert.Throws<EncoreException>(() =>
-                Serial.Read<Office>(Serial.Layout(new Office(), "schemaVersionMajor", 2))).Message);
-            Assert.Equal("Invalid Schema Version, 1.2", Assert.Throws<EncoreException>(() =>
-                Serial.Read<OfficeListItem>(Serial.Layout(new OfficeListItem(), "schemaVersionMinor", 2))).Message);
-            Assert.Equal("Invalid Schema Version, 2.1", Assert.Throws<EncoreException>(() =>
-                Serial.Read<OfficeListItem>(Serial.Layout(new OfficeListItem(), "schemaVersionMajor", 2))).Message);
-            Assert.Equal("Invalid Schema Version, 2.0", Assert.Throws<EncoreException>(() =>
-                Serial.Read<SleepLab>(Serial.Layout(new SleepLab(), "schemaVersionMajor", 2))).Message);
-            Assert.Equal("Invalid Schema Version, 2.0", Assert.Throws<EncoreException>(() =>
-                Serial.Read<SleepLabListItem>(Serial.Layout(new SleepLabListItem(), "schemaVersionMajor", 2))).Message);
-            Assert.Equal("Invalid Schema Version, 2.0", Assert.Throws<EncoreException>(() =>
-                Serial.Read<SleepLabListItem2>(Serial.Layout(new SleepLabListItem2(), "schemaVersionMajor", 2))).Message);
+            Assert.Equal("Invalid Schema Version, 1.2", Serial.Rejected<Office>(new Office(), "schemaVersionMinor", 2));
+            Assert.Equal("Invalid Schema Version, 2.1", Serial.Rejected<Office>(new Office(), "schemaVersionMajor", 2));
+            Assert.Equal("Invalid Schema Version, 1.2", Serial.Rejected<OfficeListItem>(new OfficeListItem(), "schemaVersionMinor", 2));
+            Assert.Equal("Invalid Schema Version, 2.1", Serial.Rejected<OfficeListItem>(new OfficeListItem(), "schemaVersionMajor", 2));
+            Assert.Equal("Invalid Schema Version, 2.0", Serial.Rejected<SleepLab>(new SleepLab(), "schemaVersionMajor", 2));
+            Assert.Equal("Invalid Schema Version, 2.0", Serial.Rejected<SleepLabListItem>(new SleepLabListItem(), "schemaVersionMajor", 2));
+            Assert.Equal("Invalid Schema Version, 2.0", Serial.Rejected<SleepLabListItem2>(new SleepLabListItem2(), "schemaVersionMajor", 2));
         }
 
         #endregion
@@ -134,12 +126,9 @@ namespace Encore.EDI.DataContainers.Tests
         [Fact]
         public void InsuranceProvidersRejectUnknownMajors()
         {
-            Assert.Equal("Invalid Schema Version, 4.0", Assert.Throws<EncoreException>(() =>
-                Serial.Read<InsuranceProvider>(Serial.Layout(new InsuranceProvider(), "schemaVersionMajor", 4))).Message);
-            Assert.Equal("Invalid Schema Version, 2.0", Assert.Throws<EncoreException>(() =>
-                Serial.Read<InsuranceProviderListItem>(Serial.Layout(new InsuranceProviderListItem(), "schemaVersionMajor", 2))).Message);
-            Assert.Equal("Invalid Schema Version, 2.0", Assert.Throws<EncoreException>(() =>
-                Serial.Read<InsuranceProviderListItem2>(Serial.Layout(new InsuranceProviderListItem2(), "schemaVersionMajor", 2))).Message);
+            Assert.Equal("Invalid Schema Version, 4.0", Serial.Rejected<InsuranceProvider>(new InsuranceProvider(), "schemaVersionMajor", 4));
+            Assert.Equal("Invalid Schema Version, 2.0", Serial.Rejected<InsuranceProviderListItem>(new InsuranceProviderListItem(), "schemaVersionMajor", 2));
+            Assert.Equal("Invalid Schema Version, 2.0", Serial.Rejected<InsuranceProviderListItem2>(new InsuranceProviderListItem2(), "schemaVersionMajor", 2));
         }
 
         #endregion

@@ -1,5 +1,4 @@
 using System;
-using Encore.CoreExceptions;
 using Encore.EDI.DataContainers.Types.DeviceData;
 using Xunit;
 
@@ -51,16 +50,9 @@ namespace Encore.EDI.DataContainers.Tests
         [Fact]
         public void DeviceDataRejectsUnknownMajors()
         {
-            var status = Serial.Layout(new DeviceStatusDT(), "svma", 3);
-            var trial = Serial.Layout(new AutoIQTrialStatusDT(), "svma", 2);
-            var link = Serial.Layout(new DownloadPrescriptionLinkDT(), "svma", 2);
-
-            Assert.Equal("Invalid Schema Version, 3.0",
-                Assert.Throws<EncoreException>(() => Serial.Read<DeviceStatusDT>(status)).Message);
-            Assert.Equal("Invalid Schema Version, 2.0",
-                Assert.Throws<EncoreException>(() => Serial.Read<AutoIQTrialStatusDT>(trial)).Message);
-            Assert.Equal("Invalid Schema Version, 2.0",
-                Assert.Throws<EncoreException>(() => Serial.Read<DownloadPrescriptionLinkDT>(link)).Message);
+            Assert.Equal("Invalid Schema Version, 3.0", Serial.Rejected<DeviceStatusDT>(new DeviceStatusDT(), "svma", 3));
+            Assert.Equal("Invalid Schema Version, 2.0", Serial.Rejected<AutoIQTrialStatusDT>(new AutoIQTrialStatusDT(), "svma", 2));
+            Assert.Equal("Invalid Schema Version, 2.0", Serial.Rejected<DownloadPrescriptionLinkDT>(new DownloadPrescriptionLinkDT(), "svma", 2));
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using Encore.CoreExceptions;
 using Encore.EDI.DataContainers.Types.Prescription;
 using Xunit;
 
@@ -47,14 +46,10 @@ namespace Encore.EDI.DataContainers.Tests
         [Fact]
         public void EquipmentRejectsUnknownMajors()
         {
-            Assert.Equal("Invalid Schema Version, 3.0", Assert.Throws<EncoreException>(() =>
-                Serial.Read<Equipment>(Serial.Layout(new Equipment(), "schemaVersionMajor", 3))).Message);
-            Assert.Equal("Invalid Schema Version, 2.0", Assert.Throws<EncoreException>(() =>
-                Serial.Read<EquipmentListItem>(Serial.Layout(new EquipmentListItem(), "schemaVersionMajor", 2))).Message);
-            Assert.Equal("Invalid Schema Version, 2.0", Assert.Throws<EncoreException>(() =>
-                Serial.Read<EquipmentListItem2>(Serial.Layout(new EquipmentListItem2(), "schemaVersionMajor", 2))).Message);
-            Assert.Equal("Invalid Schema Version, 2.0", Assert.Throws<EncoreException>(() =>
-                Serial.Read<PrivateLabelDeviceDT>(Serial.Layout(new PrivateLabelDeviceDT(), "schemaVersionMajor", 2))).Message);
+            Assert.Equal("Invalid Schema Version, 3.0", Serial.Rejected<Equipment>(new Equipment(), "schemaVersionMajor", 3));
+            Assert.Equal("Invalid Schema Version, 2.0", Serial.Rejected<EquipmentListItem>(new EquipmentListItem(), "schemaVersionMajor", 2));
+            Assert.Equal("Invalid Schema Version, 2.0", Serial.Rejected<EquipmentListItem2>(new EquipmentListItem2(), "schemaVersionMajor", 2));
+            Assert.Equal("Invalid Schema Version, 2.0", Serial.Rejected<PrivateLabelDeviceDT>(new PrivateLabelDeviceDT(), "schemaVersionMajor", 2));
         }
 
         [Fact]

@@ -1,5 +1,4 @@
 using System;
-using Encore.CoreExceptions;
 using Encore.EDI.DataContainers.Types.Interaction;
 using Xunit;
 
@@ -116,20 +115,13 @@ namespace Encore.EDI.DataContainers.Tests
         [Fact]
         public void UnknownVersionsAreRejected()
         {
-            Assert.Equal("Invalid Schema Version, 5.0", Assert.Throws<EncoreException>(() =>
-                Serial.Read<InteractionBaseDT>(Serial.Layout(new InteractionBaseDT(), "schemaVersionMajor", 5))).Message);
-            Assert.Equal("Invalid Interaction Base Schema Version, 1.0", Assert.Throws<EncoreException>(() =>
-                Serial.Read<ComplianceVICDT>(Serial.Layout(Vic(), "schemaVersionMajor", 1, "interactionType", InteractionTypes.FOSQ))).Message);
-            Assert.Equal("Invalid Interaction Base Schema Version, 3.0", Assert.Throws<EncoreException>(() =>
-                Serial.Read<ComplianceVIC90DT>(Serial.Layout(Vic90(), "schemaVersionMajor", 3))).Message);
-            Assert.StartsWith("Invalid Compliance Vic Version", Assert.Throws<EncoreException>(() =>
-                Serial.Read<ComplianceVICDT>(Serial.Layout(Vic(), "vicSchemaVersionMajor", 2))).Message);
-            Assert.StartsWith("Invalid Compliance Vic Version", Assert.Throws<EncoreException>(() =>
-                Serial.Read<ComplianceVIC90DT>(Serial.Layout(Vic90(), "vic90SchemaVersionMajor", 2))).Message);
-            Assert.StartsWith("Invalid Phone In Compliance Version", Assert.Throws<EncoreException>(() =>
-                Serial.Read<PhoneInComplianceDT>(Serial.Layout(PhoneIn(), "phInCompSchemaVersionMajor", 3))).Message);
-            Assert.StartsWith("Invalid Contact Version", Assert.Throws<EncoreException>(() =>
-                Serial.Read<PatientContactDT>(Serial.Layout(Contact(), "contactSchemaVersionMajor", 2))).Message);
+            Assert.Equal("Invalid Schema Version, 5.0", Serial.Rejected<InteractionBaseDT>(new InteractionBaseDT(), "schemaVersionMajor", 5));
+            Assert.Equal("Invalid Interaction Base Schema Version, 1.0", Serial.Rejected<ComplianceVICDT>(Vic(), "schemaVersionMajor", 1, "interactionType", InteractionTypes.FOSQ));
+            Assert.Equal("Invalid Interaction Base Schema Version, 3.0", Serial.Rejected<ComplianceVIC90DT>(Vic90(), "schemaVersionMajor", 3));
+            Assert.StartsWith("Invalid Compliance Vic Version", Serial.Rejected<ComplianceVICDT>(Vic(), "vicSchemaVersionMajor", 2));
+            Assert.StartsWith("Invalid Compliance Vic Version", Serial.Rejected<ComplianceVIC90DT>(Vic90(), "vic90SchemaVersionMajor", 2));
+            Assert.StartsWith("Invalid Phone In Compliance Version", Serial.Rejected<PhoneInComplianceDT>(PhoneIn(), "phInCompSchemaVersionMajor", 3));
+            Assert.StartsWith("Invalid Contact Version", Serial.Rejected<PatientContactDT>(Contact(), "contactSchemaVersionMajor", 2));
         }
 
         [Fact]

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Encore.CoreExceptions;
 using Encore.EDI.DataContainers.Types.DeviceData;
 using Encore.EDI.DataContainers.Types.Interaction;
 using Encore.EDI.DataContainers.Types.People;
@@ -104,23 +103,16 @@ namespace Encore.EDI.DataContainers.Tests
         [InlineData(3, 0)]
         public void PatientRejectsUnknownVersions(int major, int minor)
         {
-            var info = Serial.Layout(Patient(), "schemaVersionMajor", major, "schemaVersionMinor", minor,
-                "gender", Gender.Female, "maritalStatus", MaritalStatus.Married, "timeZoneID", TimeZones.SamoaStandardTime);
-
-            var e = Assert.Throws<EncoreException>(() => Serial.Read<PatientDT>(info));
-            Assert.Equal("Invalid Schema Version, " + major + "." + minor, e.Message);
+            Assert.Equal("Invalid Schema Version, " + major + "." + minor, Serial.Rejected<PatientDT>(Patient(),
+                "schemaVersionMajor", major, "schemaVersionMinor", minor,
+                "gender", Gender.Female, "maritalStatus", MaritalStatus.Married, "timeZoneID", TimeZones.SamoaStandardTime));
         }
 
         [Fact]
         public void PatientListItemAndSettingRejectUnknownMajors()
         {
-            var item = Serial.Layout(new PatientListItem(), "schemaVersionMajor", 2);
-            var setting = Serial.Layout(new PatientDTSetting(), "schemaVersionMajor", 2);
-
-            Assert.Equal("Invalid Schema Version, 2.0",
-                Assert.Throws<EncoreException>(() => Serial.Read<PatientListItem>(item)).Message);
-            Assert.Equal("Invalid Schema Version, 2.0",
-                Assert.Throws<EncoreException>(() => Serial.Read<PatientDTSetting>(setting)).Message);
+            Assert.Equal("Invalid Schema Version, 2.0", Serial.Rejected<PatientListItem>(new PatientListItem(), "schemaVersionMajor", 2));
+            Assert.Equal("Invalid Schema Version, 2.0", Serial.Rejected<PatientDTSetting>(new PatientDTSetting(), "schemaVersionMajor", 2));
         }
 
         [Fact]

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Encore.CoreExceptions;
 using Encore.DataContainers.Prescription;
 using Encore.EDI.DataContainers.Types.Interaction;
 using Xunit;
@@ -125,26 +124,16 @@ namespace Encore.EDI.DataContainers.Tests
         [Fact]
         public void UnknownVersionsAreRejected()
         {
-            Assert.Equal("Invalid Schema Version, 1.0", Assert.Throws<EncoreException>(() =>
-                Serial.Read<DevicePrescription2DT>(Serial.Layout(Prescription2(), "schemaVersionMajor", 1, "interactionType", InteractionTypes.DevicePrescription))).Message);
-            Assert.StartsWith("Invalid Prescription Major", Assert.Throws<EncoreException>(() =>
-                Serial.Read<DevicePrescriptionDT>(Serial.Layout(Prescription(), "presSchemaVersionMajor", 2))).Message);
-            Assert.StartsWith("Invalid Prescription Major", Assert.Throws<EncoreException>(() =>
-                Serial.Read<DevicePrescription2DT>(Serial.Layout(Prescription2(), "presSchemaVersionMajor", 2))).Message);
-            Assert.StartsWith("Invalid Prescription Major", Assert.Throws<EncoreException>(() =>
-                Serial.Read<DevicePrescription3DT>(Serial.Layout(Prescription3(), "presSchemaVersionMajor", 2))).Message);
-            Assert.StartsWith("Invalid Accessory Version Major", Assert.Throws<EncoreException>(() =>
-                Serial.Read<AccessoryPrescriptionDT>(Serial.Layout(Accessory(), "accessorySchemaVersionMajor", 2))).Message);
-            Assert.Equal("Invalid Schema Version, 2.0", Assert.Throws<EncoreException>(() =>
-                Serial.Read<DeviceSettingsDataDT>(Serial.Layout(new DeviceSettingsDataDT(), "schemaVersionMajor", 2))).Message);
-            Assert.Equal("Invalid Schema Version, 2.0", Assert.Throws<EncoreException>(() =>
-                Serial.Read<DeviceSettingsData2DT>(Serial.Layout(new DeviceSettingsData2DT(), "schemaVersionMajor", 2))).Message);
-            Assert.Equal("Invalid Schema Version, 2.0", Assert.Throws<EncoreException>(() =>
-                Serial.Read<DeviceSettingsData3DT>(Serial.Layout(new DeviceSettingsData3DT(), "schemaVersionMajor", 2))).Message);
-            Assert.Equal("Invalid Schema Version, 2.0", Assert.Throws<EncoreException>(() =>
-                Serial.Read<PrescriptionSettingsDataDT>(Serial.Layout(new PrescriptionSettingsDataDT(), "schemaVersionMajor", 2))).Message);
-            Assert.Equal("Invalid Schema Version, 2.0", Assert.Throws<EncoreException>(() =>
-                Serial.Read<PrescriptionHistoryDT>(Serial.Layout(new PrescriptionHistoryDT(), "schemaVersionMajor", 2))).Message);
+            Assert.Equal("Invalid Schema Version, 1.0", Serial.Rejected<DevicePrescription2DT>(Prescription2(), "schemaVersionMajor", 1, "interactionType", InteractionTypes.DevicePrescription));
+            Assert.StartsWith("Invalid Prescription Major", Serial.Rejected<DevicePrescriptionDT>(Prescription(), "presSchemaVersionMajor", 2));
+            Assert.StartsWith("Invalid Prescription Major", Serial.Rejected<DevicePrescription2DT>(Prescription2(), "presSchemaVersionMajor", 2));
+            Assert.StartsWith("Invalid Prescription Major", Serial.Rejected<DevicePrescription3DT>(Prescription3(), "presSchemaVersionMajor", 2));
+            Assert.StartsWith("Invalid Accessory Version Major", Serial.Rejected<AccessoryPrescriptionDT>(Accessory(), "accessorySchemaVersionMajor", 2));
+            Assert.Equal("Invalid Schema Version, 2.0", Serial.Rejected<DeviceSettingsDataDT>(new DeviceSettingsDataDT(), "schemaVersionMajor", 2));
+            Assert.Equal("Invalid Schema Version, 2.0", Serial.Rejected<DeviceSettingsData2DT>(new DeviceSettingsData2DT(), "schemaVersionMajor", 2));
+            Assert.Equal("Invalid Schema Version, 2.0", Serial.Rejected<DeviceSettingsData3DT>(new DeviceSettingsData3DT(), "schemaVersionMajor", 2));
+            Assert.Equal("Invalid Schema Version, 2.0", Serial.Rejected<PrescriptionSettingsDataDT>(new PrescriptionSettingsDataDT(), "schemaVersionMajor", 2));
+            Assert.Equal("Invalid Schema Version, 2.0", Serial.Rejected<PrescriptionHistoryDT>(new PrescriptionHistoryDT(), "schemaVersionMajor", 2));
         }
 
         [Fact]

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Encore.CoreExceptions;
 using Encore.EDI.DataContainers.Types.Interaction;
 using Xunit;
 
@@ -53,18 +52,12 @@ namespace Encore.EDI.DataContainers.Tests
         [Fact]
         public void UnknownSectionAndQuestionVersionsAreRejected()
         {
-            Assert.StartsWith("Invalid FOSQ Version Major", Assert.Throws<EncoreException>(() =>
-                Serial.Read<FOSQDT>(Serial.Layout(Fosq(), "fosqSchemaVersionMajor", 2))).Message);
-            Assert.StartsWith("Invalid Short Fosq version Major", Assert.Throws<EncoreException>(() =>
-                Serial.Read<ShortFOSQDT>(Serial.Layout(ShortFosq(), "sFosqSchemaVersionMajor", 2))).Message);
-            Assert.StartsWith("Invalid ESS Version Major", Assert.Throws<EncoreException>(() =>
-                Serial.Read<ESSDT>(Serial.Layout(Ess(), "essSchemaVersionMajor", 2))).Message);
-            Assert.Equal("Invalid Schema Version, 2.0", Assert.Throws<EncoreException>(() =>
-                Serial.Read<FOSQQuestionDT>(Serial.Layout(new FOSQQuestionDT(), "schemaVersionMajor", 2))).Message);
-            Assert.Equal("Invalid Schema Version, 2.0", Assert.Throws<EncoreException>(() =>
-                Serial.Read<ShortFOSQQuestionDT>(Serial.Layout(new ShortFOSQQuestionDT(), "schemaVersionMajor", 2))).Message);
-            Assert.Equal("Invalid Schema Version, 2.0", Assert.Throws<EncoreException>(() =>
-                Serial.Read<ESSQuestionDT>(Serial.Layout(new ESSQuestionDT(), "schemaVersionMajor", 2))).Message);
+            Assert.StartsWith("Invalid FOSQ Version Major", Serial.Rejected<FOSQDT>(Fosq(), "fosqSchemaVersionMajor", 2));
+            Assert.StartsWith("Invalid Short Fosq version Major", Serial.Rejected<ShortFOSQDT>(ShortFosq(), "sFosqSchemaVersionMajor", 2));
+            Assert.StartsWith("Invalid ESS Version Major", Serial.Rejected<ESSDT>(Ess(), "essSchemaVersionMajor", 2));
+            Assert.Equal("Invalid Schema Version, 2.0", Serial.Rejected<FOSQQuestionDT>(new FOSQQuestionDT(), "schemaVersionMajor", 2));
+            Assert.Equal("Invalid Schema Version, 2.0", Serial.Rejected<ShortFOSQQuestionDT>(new ShortFOSQQuestionDT(), "schemaVersionMajor", 2));
+            Assert.Equal("Invalid Schema Version, 2.0", Serial.Rejected<ESSQuestionDT>(new ESSQuestionDT(), "schemaVersionMajor", 2));
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using Encore.CoreExceptions;
 using Encore.EDI.DataContainers.Types.Reminder;
 using Xunit;
 
@@ -54,16 +53,9 @@ namespace Encore.EDI.DataContainers.Tests
         [Fact]
         public void RemindersAndNotesRejectUnknownMajors()
         {
-            var reminder = Serial.Layout(new ReminderDT(), "schemaVersionMajor", 3);
-            var interaction = Serial.Layout(new ReminderInteractionDT(), "schemaVersionMajor", 2);
-            var note = Serial.Layout(new NoteDT(), "schemaVersionMajor", 2);
-
-            Assert.Equal("Invalid Schema Version, 3.0",
-                Assert.Throws<EncoreException>(() => Serial.Read<ReminderDT>(reminder)).Message);
-            Assert.Equal("Invalid Schema Version, 2.0",
-                Assert.Throws<EncoreException>(() => Serial.Read<ReminderInteractionDT>(interaction)).Message);
-            Assert.Equal("Invalid Schema Version, 2.0",
-                Assert.Throws<EncoreException>(() => Serial.Read<NoteDT>(note)).Message);
+            Assert.Equal("Invalid Schema Version, 3.0", Serial.Rejected<ReminderDT>(new ReminderDT(), "schemaVersionMajor", 3));
+            Assert.Equal("Invalid Schema Version, 2.0", Serial.Rejected<ReminderInteractionDT>(new ReminderInteractionDT(), "schemaVersionMajor", 2));
+            Assert.Equal("Invalid Schema Version, 2.0", Serial.Rejected<NoteDT>(new NoteDT(), "schemaVersionMajor", 2));
         }
 
         [Fact]

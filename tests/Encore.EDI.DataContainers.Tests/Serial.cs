@@ -3,6 +3,8 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
+using Encore.CoreExceptions;
+using Xunit;
 
 namespace Encore.EDI.DataContainers.Tests
 {
@@ -61,6 +63,15 @@ namespace Encore.EDI.DataContainers.Tests
             {
                 throw e.InnerException;
             }
+        }
+
+        /// <summary>
+        /// Reads a stored layout that the container must reject, and gives the message it rejects
+        /// it with.
+        /// </summary>
+        public static string Rejected<T>(ISerializable source, params object[] changes)
+        {
+            return Assert.Throws<EncoreException>(() => Read<T>(Layout(source, changes))).Message;
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Encore.CoreExceptions;
 using Encore.EDI.DataContainers.Types.People;
 using Xunit;
 
@@ -69,10 +68,8 @@ namespace Encore.EDI.DataContainers.Tests
         [InlineData(2, 2)]
         public void UserRejectsUnknownVersions(int major, int minor)
         {
-            var info = Serial.Layout(Staff<User>(), "schemaVersionMajor", major, "schemaVersionMinor", minor);
-
-            var e = Assert.Throws<EncoreException>(() => Serial.Read<User>(info));
-            Assert.Equal("Invalid Schema Version, " + major + "." + minor, e.Message);
+            Assert.Equal("Invalid Schema Version, " + major + "." + minor,
+                Serial.Rejected<User>(Staff<User>(), "schemaVersionMajor", major, "schemaVersionMinor", minor));
         }
 
         #endregion
@@ -129,10 +126,7 @@ namespace Encore.EDI.DataContainers.Tests
         [Fact]
         public void StaffListItemRejectsMajor2()
         {
-            var info = Serial.Layout(new ClinicianListItem(), "schemaVersionMajor", 2);
-
-            var e = Assert.Throws<EncoreException>(() => Serial.Read<ClinicianListItem>(info));
-            Assert.Equal("Invalid Schema Version, 2.1", e.Message);
+            Assert.Equal("Invalid Schema Version, 2.1", Serial.Rejected<ClinicianListItem>(new ClinicianListItem(), "schemaVersionMajor", 2));
         }
 
         #endregion
@@ -192,10 +186,8 @@ namespace Encore.EDI.DataContainers.Tests
         [InlineData(3, 0)]
         public void PhysicianRejectsUnknownVersions(int major, int minor)
         {
-            var info = Serial.Layout(new Physician(), "schemaVersionMajor", major, "schemaVersionMinor", minor);
-
-            var e = Assert.Throws<EncoreException>(() => Serial.Read<Physician>(info));
-            Assert.Equal("Invalid Schema Version, " + major + "." + minor, e.Message);
+            Assert.Equal("Invalid Schema Version, " + major + "." + minor,
+                Serial.Rejected<Physician>(new Physician(), "schemaVersionMajor", major, "schemaVersionMinor", minor));
         }
 
         #endregion

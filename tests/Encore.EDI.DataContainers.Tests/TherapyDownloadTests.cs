@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
-using Encore.CoreExceptions;
 using Encore.EDI.DataContainers.Types.Interaction;
 using Xunit;
 using Zentevik.Obtedex.TherapyDataContainers.PTD.Periodic;
@@ -59,10 +58,7 @@ namespace Encore.EDI.DataContainers.Tests
         public void UnreadableWaveFormIsRejected(string key)
         {
             object bad = key == "WaveFormData0" ? new byte[] { 1, 2, 3 } : (object)(int)StoredTherapyDataTypes.ChannelList;
-            var info = Serial.Layout(Download(), key, bad);
-
-            var e = Assert.Throws<EncoreException>(() => Serial.Read<DownloadDT>(info));
-            Assert.StartsWith("Unable to De-serialize wave form", e.Message);
+            Assert.StartsWith("Unable to De-serialize wave form", Serial.Rejected<DownloadDT>(Download(), key, bad));
         }
 
         [Fact]
@@ -76,15 +72,11 @@ namespace Encore.EDI.DataContainers.Tests
         [Fact]
         public void UnknownVersionsAreRejected()
         {
-            Assert.Equal("Invalid Download Schema Version, 2.1", Assert.Throws<EncoreException>(() =>
-                Serial.Read<DownloadDT>(Serial.Layout(Download(), "DownloadVersionMajor", 2))).Message);
-            Assert.Equal("Invalid Download Schema Version, 1.2", Assert.Throws<EncoreException>(() =>
-                Serial.Read<DownloadDT>(Serial.Layout(Download(), "DownloadVersionMinor", 2))).Message);
-            Assert.Equal("Invalid Schema Version, 1.0", Assert.Throws<EncoreException>(() =>
-                Serial.Read<DownloadDT>(Serial.Layout(Download(), "schemaVersionMajor", 1,
-                    "interactionType", InteractionTypes.ComplianceTherapyDownload))).Message);
-            Assert.Equal("Invalid Schema Version, 2.0", Assert.Throws<EncoreException>(() =>
-                Serial.Read<TherapyDownloadsDT>(Serial.Layout(new TherapyDownloadsDT(), "schemaVersionMajor", 2))).Message);
+            Assert.Equal("Invalid Download Schema Version, 2.1", Serial.Rejected<DownloadDT>(Download(), "DownloadVersionMajor", 2));
+            Assert.Equal("Invalid Download Schema Version, 1.2", Serial.Rejected<DownloadDT>(Download(), "DownloadVersionMinor", 2));
+            Assert.Equal("Invalid Schema Version, 1.0", Serial.Rejected<DownloadDT>(Download(), "schemaVersionMajor", 1,
+                    "interactionType", InteractionTypes.ComplianceTherapyDownload));
+            Assert.Equal("Invalid Schema Version, 2.0", Serial.Rejected<TherapyDownloadsDT>(new TherapyDownloadsDT(), "schemaVersionMajor", 2));
         }
     }
 }
