@@ -37,6 +37,7 @@ namespace Encore.EDI.DataContainers.Tests
             return new DevicePrescription3DT
             {
                 DeviceCode = "DS500",
+                PrescriptionID = 12,
                 CircuitType = "22mm",
                 PrescriptionState = (PrescriptionState)2,
                 Settings = new List<PrescriptionSettingsDataDT>
@@ -105,6 +106,15 @@ namespace Encore.EDI.DataContainers.Tests
         }
 
         [Fact]
+        public void PrescriptionMinorZeroHasNoPrescriptionId()
+        {
+            DevicePrescription3DT third = Serial.Read<DevicePrescription3DT>(Serial.Layout(Prescription3(), "presSchemaVersionMinor", 0, "prescriptionID", null));
+
+            Assert.Equal(0, third.PrescriptionID);
+            Assert.Equal("DS500", third.DeviceCode);
+        }
+
+        [Fact]
         public void AccessoryOlderBaseVersionsHaveNoEquipmentGuid()
         {
             AccessoryPrescriptionDT one = Serial.Read<AccessoryPrescriptionDT>(Serial.Layout(Accessory(), "schemaVersionMajor", 1,
@@ -167,6 +177,10 @@ namespace Encore.EDI.DataContainers.Tests
             Assert.False(two.Equals(new DeviceSettingsData2DT { SettingValue = "5", PrescriptionId = 1 }));
             Assert.True(three.Equals(new DeviceSettingsData3DT { SettingCode = "P", ValueType = typeof(int), SettingValue = "5" }));
             Assert.False(three.Equals(new DeviceSettingsData3DT { SettingCode = "P", ValueType = typeof(string), SettingValue = 5 }));
+            Assert.True(new DeviceSettingsData2DT().Equals(new DeviceSettingsData2DT()));
+            Assert.False(two.Equals(new DeviceSettingsData2DT()));
+            Assert.True(new DeviceSettingsData3DT().Equals(new DeviceSettingsData3DT()));
+            Assert.False(three.Equals(new DeviceSettingsData3DT { SettingCode = "P", ValueType = typeof(int) }));
         }
 
         [Fact]

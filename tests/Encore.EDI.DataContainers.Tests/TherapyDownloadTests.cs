@@ -15,6 +15,7 @@ namespace Encore.EDI.DataContainers.Tests
             return new DownloadDT
             {
                 DeviceSerial = "P1234",
+                DownloadInteractionID = 5,
                 Channels = new Dictionary<uint, List<Channel>>
                 {
                     { 7, new List<Channel> { new Channel(), new Channel() } },
@@ -31,6 +32,7 @@ namespace Encore.EDI.DataContainers.Tests
             DownloadDT read = Serial.RoundTrip(downloads).Downloads[0];
 
             Assert.Equal("P1234", read.DeviceSerial);
+            Assert.Equal(5, read.DownloadInteractionID);
             Assert.Equal(2, read.Channels[7].Count);
             Assert.Single(read.Channels[9]);
         }
@@ -49,6 +51,15 @@ namespace Encore.EDI.DataContainers.Tests
                 "WFAppSessionID0", 7u, "WaveFormData0", list);
 
             Assert.Equal(2, Serial.Read<DownloadDT>(info).Channels[7].Count);
+        }
+
+        [Fact]
+        public void MinorOneHasNoInteractionId()
+        {
+            DownloadDT read = Serial.Read<DownloadDT>(Serial.Layout(Download(), "DownloadVersionMinor", 1, "DownloadInteractionID", null));
+
+            Assert.Equal(0, read.DownloadInteractionID);
+            Assert.Equal(2, read.Channels[7].Count);
         }
 
         [Theory]
@@ -72,8 +83,8 @@ namespace Encore.EDI.DataContainers.Tests
         [Fact]
         public void UnknownVersionsAreRejected()
         {
-            Assert.Equal("Invalid Download Schema Version, 2.1", Serial.Rejected<DownloadDT>(Download(), "DownloadVersionMajor", 2));
-            Assert.Equal("Invalid Download Schema Version, 1.2", Serial.Rejected<DownloadDT>(Download(), "DownloadVersionMinor", 2));
+            Assert.Equal("Invalid Download Schema Version, 2.2", Serial.Rejected<DownloadDT>(Download(), "DownloadVersionMajor", 2));
+            Assert.Equal("Invalid Download Schema Version, 1.3", Serial.Rejected<DownloadDT>(Download(), "DownloadVersionMinor", 3));
             Assert.Equal("Invalid Schema Version, 1.0", Serial.Rejected<DownloadDT>(Download(), "schemaVersionMajor", 1,
                     "interactionType", InteractionTypes.ComplianceTherapyDownload));
             Assert.Equal("Invalid Schema Version, 2.0", Serial.Rejected<TherapyDownloadsDT>(new TherapyDownloadsDT(), "schemaVersionMajor", 2));

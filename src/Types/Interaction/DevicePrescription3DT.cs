@@ -20,7 +20,7 @@ namespace Encore.EDI.DataContainers.Types.Interaction
         /// independently.
         /// </summary>
         private const int PRES_SCHEMA_VERSION_MAJOR = 1;
-        private const int PRES_SCHEMA_VERSION_MINOR = 0;
+        private const int PRES_SCHEMA_VERSION_MINOR = 1;
 
         public DevicePrescription3DT(): base()
         {
@@ -99,6 +99,7 @@ namespace Encore.EDI.DataContainers.Types.Interaction
             info.AddValue("deviceID", DeviceCode);
             info.AddValue("comments", Comments);
             info.AddValue("prescribedBy", PrescribedBy, typeof(Guid));
+            info.AddValue("prescriptionID", PrescriptionID);
             info.AddValue("serialNumber_LotNumber", SerialNumber_LotNumber);
             info.AddValue("unitModelNumber", UnitModelNumber, typeof(string));
             info.AddValue("checkSum", CheckSum);
@@ -123,14 +124,16 @@ namespace Encore.EDI.DataContainers.Types.Interaction
             int prescriptionMajorVersion = info.GetInt32("presSchemaVersionMajor");
             int prescriptionMinorVersion = info.GetInt32("presSchemaVersionMinor");
 
-            // Only prescription major 1 has a reader. The minor version appears only in the error
-            // message.
+            // Only prescription major 1 has a reader. Minor 1 added PrescriptionID; minor 0 data
+            // leaves it 0.
             switch (prescriptionMajorVersion)
             {
                 case PRES_SCHEMA_VERSION_MAJOR:                                    
                     DeviceCode = info.GetString("deviceID");
                     Comments = info.GetString("comments");
                     PrescribedBy = (Guid)info.GetValue("prescribedBy",  typeof(Guid));
+                    if (prescriptionMinorVersion >= 1)
+                        PrescriptionID = info.GetInt32("prescriptionID");
                     SerialNumber_LotNumber = info.GetString("serialNumber_LotNumber");
                     UnitModelNumber = info.GetString("unitModelNumber");
                     CheckSum = info.GetInt32("checkSum");
@@ -256,8 +259,8 @@ namespace Encore.EDI.DataContainers.Types.Interaction
                         
             // Values are compared by their ToString text, so values whose text matches are equal
             // when SettingCode and ValueType also match. For example, int 5 and string "5" both
-            // give "5". PrescriptionSettingsID is not compared.
-            if (this.SettingValue.ToString() == other.SettingValue.ToString() &&
+            // give "5"; two unset values are equal. PrescriptionSettingsID is not compared.
+            if (this.SettingValue?.ToString() == other.SettingValue?.ToString() &&
                 this.SettingCode == other.SettingCode &&
                 this.ValueType == other.ValueType)
                 ret = true;

@@ -151,11 +151,11 @@ namespace Encore.EDI.DataContainers.Types.Interaction
         public bool Equals(DeviceSettingsData2DT other)
         {
             bool attributesEqual = false;
-            // SettingValue is compared by ToString, so a null SettingValue on either side throws,
-            // and values of different types with equal text compare equal.
+            // SettingValue is compared by ToString, so two null values compare equal, and values
+            // of different types with equal text compare equal.
             if (this.PrescriptionSettingsDefinitionId == other.PrescriptionSettingsDefinitionId &&
                 this.PrescriptionId == other.PrescriptionId &&
-                this.SettingValue.ToString() == other.SettingValue.ToString() &&
+                this.SettingValue?.ToString() == other.SettingValue?.ToString() &&
                 this.SettingType == other.SettingType)
             {
                 attributesEqual = true;

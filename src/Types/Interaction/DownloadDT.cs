@@ -28,7 +28,7 @@ namespace Encore.EDI.DataContainers.Types.Interaction
         /// <summary>
         /// Minor version number for the Encore DownloadDT serialization schema.
         /// </summary>
-        private const int SCHEMA_VERSION_MINOR = 1;
+        private const int SCHEMA_VERSION_MINOR = 2;
 
         #endregion Constants
 
@@ -201,6 +201,7 @@ namespace Encore.EDI.DataContainers.Types.Interaction
             info.AddValue("SerializedType", (int)this.SerialzedType);
             info.AddValue("TherapyData", this.TherapyData, typeof(byte[]));
             info.AddValue("PatientGuid", this.PatientGuid, typeof(Guid));
+            info.AddValue("DownloadInteractionID", this.DownloadInteractionID);
             info.AddValue("DeviceFirmwareVersion", this.DeviceFirmwareVersion);
             info.AddValue("DeviceModel", this.DeviceModel);
             info.AddValue("DeviceSerial", this.DeviceSerial);
@@ -297,6 +298,10 @@ namespace Encore.EDI.DataContainers.Types.Interaction
                         this.DeviceModel = info.GetString("DeviceModel");
                         this.DeviceSerial = info.GetString("DeviceSerial");
                         this.TransportSource = (TransportTypes)info.GetInt32("TransportSource");
+                        if (downloadVersionMinor >= 2)
+                        {
+                            this.DownloadInteractionID = info.GetInt32("DownloadInteractionID");
+                        }
     
                         switch (downloadVersionMinor)
                         {
@@ -336,10 +341,12 @@ namespace Encore.EDI.DataContainers.Types.Interaction
                                 }            
                                 break;
 
-                            //Minor Version 0.1 To Set Wave form Details.
+                            //Minor Version 0.1 and 0.2 To Set Wave form Details.
                             case 1:
-                                // Minor 1 is what the writer now produces: one entry per channel,
-                                // grouped by session id on read.
+                            case 2:
+                                // Minors 1 and 2 store one entry per channel, grouped by session id
+                                // on read; minor 2, what the writer now produces, adds the
+                                // interaction ID.
                                 channelCount = info.GetInt32("WaveFormCount");
     
                                 this.Channels = new Dictionary<uint, List<Channel>>();

@@ -112,7 +112,8 @@ namespace Encore.EDI.DataContainers.Types.Interaction
 		{
 			Boolean returnVal = false;
 
-			if (PrescriptionType == other.PrescriptionType &&
+			if (other != null &&
+				PrescriptionType == other.PrescriptionType &&
 				PrescriptionId == other.PrescriptionId &&
 				ActionDate == other.ActionDate)
 			{
