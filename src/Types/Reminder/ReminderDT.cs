@@ -14,8 +14,7 @@ namespace Encore.EDI.DataContainers.Types.Reminder
     public class ReminderDT : DataContainerBase, ISerializable
     {
         /// <summary>
-        /// These constants are not used by GetObjectData; VersionMajor and VersionMinor supply the
-        /// written values, so all three must be changed together when the schema changes.
+        /// GetObjectData writes these through VersionMajor and VersionMinor.
         /// </summary>
         private const int SCHEMA_VERSION_MAJOR = 2;
         private const int SCHEMA_VERSION_MINOR = 0;
@@ -111,7 +110,7 @@ namespace Encore.EDI.DataContainers.Types.Reminder
         {
             // This value is written into every serialized reminder and decides which case of the
             // deserialization constructor a reader takes.
-            get { return 2; }
+            get { return SCHEMA_VERSION_MAJOR; }
         }
 
         /// <summary>
@@ -119,7 +118,7 @@ namespace Encore.EDI.DataContainers.Types.Reminder
         /// </summary>
         public int VersionMinor
         {
-            get { return 0; }
+            get { return SCHEMA_VERSION_MINOR; }
         }
 
         /// <summary>
