@@ -203,8 +203,7 @@ namespace Encore.EDI.DataContainers.Types.Interaction
             info.AddValue("presSchemaVersionMinor", PRES_SCHEMA_VERSION_MINOR);
             info.AddValue("deviceID", this.DeviceID);
             // UnitMode is written as an int so the reader can use GetInt32 and cast back.
-            int unitMode = (int)this.UnitMode;
-            info.AddValue("unitMode", unitMode);
+            info.AddValue("unitMode", (int)this.UnitMode);
             info.AddValue("comments", Comments);
             info.AddValue("prescribedBy", this.PrescribedBy, typeof(Guid));
             // The key is spelled "prescritptionID" and the reader uses the same spelling; changing
@@ -301,8 +300,7 @@ namespace Encore.EDI.DataContainers.Types.Interaction
         private void DeserializeVersion2(SerializationInfo info)
         {
             this.DeviceID = info.GetInt32("deviceID");
-            int unitMode = info.GetInt32("unitMode");
-            this.UnitMode = (UnitModes)unitMode;
+            this.UnitMode = (UnitModes)info.GetInt32("unitMode");
             Comments = info.GetString("comments");
             this.PrescribedBy = (Guid)info.GetValue("prescribedBy", typeof(Guid));
             this.PrescriptionID = info.GetInt32("prescritptionID");

@@ -60,15 +60,13 @@ namespace Encore.EDI.DataContainers.Types.Interaction
 		{
 			Int32 schemaVersionMajor = info.GetInt32("schemaVersionMajor");
 			Int32 schemaVersionMinor = info.GetInt32("schemaVersionMinor");
-			Int32 type;
 
 			switch (schemaVersionMajor)
 			{
 				case 1:
-					type = info.GetInt32("prescriptionType");
 					// The cast does not check the value, so an integer with no matching member is
 					// kept as it is.
-					PrescriptionType = (PrescriptionTypes)type;
+					PrescriptionType = (PrescriptionTypes)info.GetInt32("prescriptionType");
 					PrescriptionId = info.GetInt32("prescriptionId");
 					ActionDate = info.GetDateTime("actionDate");
 					break;
@@ -93,8 +91,7 @@ namespace Encore.EDI.DataContainers.Types.Interaction
 			info.AddValue("schemaVersionMinor", SCHEMA_VERSION_MINOR);
 
 			// The enum is written as Int32 to match the GetInt32 read in the constructor.
-			Int32 type = (Int32)PrescriptionType;
-			info.AddValue("prescriptionType", type);
+			info.AddValue("prescriptionType", (Int32)PrescriptionType);
 			info.AddValue("prescriptionId", PrescriptionId);
 			info.AddValue("actionDate", ActionDate);
 		}
