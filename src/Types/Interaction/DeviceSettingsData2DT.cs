@@ -130,7 +130,7 @@ namespace Encore.EDI.DataContainers.Types.Interaction
             {
                 this.PrescriptionSettingsDefinitionId = (DeviceSettingType)info.GetInt32("prescriptionSettingsDefinitionId");
                 this.PrescriptionId = info.GetInt32("prescriptionId");
-                this.SettingValue = (Object)info.GetValue("settingValue", typeof(Object));
+                this.SettingValue = info.GetValue("settingValue", typeof(Object));
                 this.SettingType = (ValueFormatTypes)info.GetInt32("settingType");
             }
             else
