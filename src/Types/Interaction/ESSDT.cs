@@ -100,18 +100,18 @@ namespace Encore.EDI.DataContainers.Types.Interaction
         private void DeserializeVersion4Container(SerializationInfo info)
         {
             // Base version 4 streams carry the ESS section version; only major 1 is understood.
-            int fosqSchemaVersionMajor = info.GetInt32("essSchemaVersionMajor");
-            int fosqSchemaVersionMinor = info.GetInt32("essSchemaVersionMinor");
+            int essSchemaVersionMajor = info.GetInt32("essSchemaVersionMajor");
+            int essSchemaVersionMinor = info.GetInt32("essSchemaVersionMinor");
 
-            switch (fosqSchemaVersionMajor)
+            switch (essSchemaVersionMajor)
             {
                 case 1:
                     DeserializeVersion1Container(info);
                     break;
                 default:
                     throw new EncoreException("Invalid ESS Version Major Encountered. Version Major is : " +
-                                                 fosqSchemaVersionMajor + ". Version Minor is : " +
-                                                fosqSchemaVersionMinor);
+                                                 essSchemaVersionMajor + ". Version Minor is : " +
+                                                essSchemaVersionMinor);
             }
         }
 

@@ -99,18 +99,18 @@ namespace Encore.EDI.DataContainers.Types.Interaction
         private void DeserializeVersion4Container(SerializationInfo info)
         {
             // Present only in base version 4 streams; only short FOSQ major 1 is understood.
-            int fosqSchemaVersionMajor = info.GetInt32("sFosqSchemaVersionMajor");
-            int fosqSchemaVersionMinor = info.GetInt32("sFosqSchemaVersionMinor");
+            int sFosqSchemaVersionMajor = info.GetInt32("sFosqSchemaVersionMajor");
+            int sFosqSchemaVersionMinor = info.GetInt32("sFosqSchemaVersionMinor");
 
-            switch (fosqSchemaVersionMajor)
+            switch (sFosqSchemaVersionMajor)
             {
                 case 1:
                     DeserializeVersion1Container(info); 
                     break;
                 default:
                     throw new EncoreException("Invalid Short Fosq version Major encountered. Version Major is : " +
-                                                 fosqSchemaVersionMajor + " Version Minor is : " +
-                                                fosqSchemaVersionMinor);
+                                                 sFosqSchemaVersionMajor + " Version Minor is : " +
+                                                sFosqSchemaVersionMinor);
             }
         }
         #endregion
